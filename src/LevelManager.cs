@@ -142,6 +142,7 @@ public class LevelManager : MonoBehaviour
 		Set_Controll (false);
 		canvasSuccess.SetActive (true);
 		MarkLevelCompleted();
+		StartCoroutine ("WaitForAnimation");
 	}
 
 	public void LevelUp(bool Completed)

@@ -24,9 +24,8 @@ public class TrigAlly : MonoBehaviour
 		{
 			AllyCount++;
 
-			// Every ally entry after the third calls LevelUp again, and the same ally re-entering
-			// counts again.
-			if (AllyCount >= 3) 
+			// Only the third ally entry calls LevelUp, and the same ally re-entering counts again.
+			if (AllyCount == 3) 
 			{
 				LevelManager.ins.LevelUp (true);
 			}
