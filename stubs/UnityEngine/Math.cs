@@ -56,11 +56,6 @@ namespace UnityEngine
 			float d = Distance (current, target);
 			return d <= maxDistanceDelta ? target : current + (target - current) * (maxDistanceDelta / d);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
-		}
 	}
 
 	// Held as Euler angles in degrees, applied in Unity's order (z, then x, then y).

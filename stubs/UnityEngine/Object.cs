@@ -155,11 +155,6 @@ namespace UnityEngine
 			get { return gameObject.transform; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-		}
-
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();
