@@ -197,12 +197,11 @@ public static class Scenes
 			goal.AddComponent<BoxCollider> ();
 			return goal;
 		}
-		EatFood Food (int level, string name, string tag)
+		void Food (int level, string name, string tag)
 		{
 			EatFood food = Goal (level, name, tag, 5).AddComponent<EatFood> ();
 			food.PlayerChild = hold;
 			food.objDestroy = tag == "Carrot";
-			return food;
 		}
 
 		LevelSetting levelSetting = levels [0].AddComponent<LevelSetting> ();
