@@ -130,6 +130,8 @@ public class LevelManager : MonoBehaviour
 
 	IEnumerator Wait_Success (){
 		
+		// The countdown stops at once, so the level can no longer fail during the wait below.
+		StopTime = true;
 		// Every clear adds 500 to the stored total; reading it back keeps TotalScore equal to the
 		// saved value.
 		PlayerPrefs.SetInt ("TotalScore", TotalScore + 500);

@@ -139,11 +139,13 @@ public class LevelTests
 	{
 		LevelManager manager = Play (0);
 		manager.TotalScore = 100;
+		manager.TimerC = 2.5f;
 		string log = Logged (() => manager.LevelUp (true));
 		Assert.Contains ("Analytics: level_up score=0", log);
 		Assert.Equal (600, Points);
 		Assert.Equal ("600", manager.SuccessScore.text);
-		Scenes.Run (2.9f);
+		log = Logged (() => Scenes.Run (2.9f));
+		Assert.DoesNotContain ("level_end", log);
 		Assert.False (manager.canvasSuccess.activeSelf);
 		Scenes.Run (0.2f);
 		Assert.True (manager.canvasSuccess.activeSelf);
