@@ -113,12 +113,12 @@ public class DrinkWater : MonoBehaviour
 	/// </summary>
 	IEnumerator Wait_Destroy_Carrot ()
 	{
-		FunctionUpC ();
+		StartEating ();
 		yield return new WaitForSeconds (EatClip.length);
-		FunctionDownC ();
+		FinishEating ();
 	}
 
-	void FunctionUpC ()
+	void StartEating ()
 	{
 		Nameobj.GetComponent <EatFood> ().IsChild = true;
 		PickedCarrot = true;
@@ -129,7 +129,7 @@ public class DrinkWater : MonoBehaviour
 
 	}
 
-	void FunctionDownC ()
+	void FinishEating ()
 	{
 		TrigOnce = false;
 		EatButton.SetActive (false);
