@@ -214,11 +214,11 @@ public class LevelManager : MonoBehaviour
 			LevelNumber);
 	}
 
-	public void LevelFailFuction (int LevelFailF)
+	public void LevelFailFuction (int LevelNumber)
 	{
 		Firebase.Analytics.FirebaseAnalytics.LogEvent(Firebase.Analytics.FirebaseAnalytics.EventLevelEnd, 
 			Firebase.Analytics.FirebaseAnalytics.ParameterScore, 
-			LevelFailF);
+			LevelNumber);
 	}
 
 	public void Home()
